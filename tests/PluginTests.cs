@@ -89,6 +89,7 @@ public class PluginTests : IDisposable, IClassFixture<SiteProcess>
     public void StartReadsLeadsAndShowsThem()
     {
         Plugin.PluginForm().Show();
+        Session.SearchKeyword = "none";
         Find<TextBox>(Plugin.FrmPlugin, "Keyword").Text = "studio";
         Run();
         Assert.Equal(new[] { "Sukhumvit Studio", "Ari Studio", "Thonglor Studio", "Ratchada Studio" }, Session.Results.Select(l => l.Name));
@@ -175,6 +176,7 @@ public class PluginTests : IDisposable, IClassFixture<SiteProcess>
         Pump(() => !Session.IsProcessing);
         Assert.False(Session.IsProcessing);
         Assert.Single(Session.Results);
+        Assert.Single(Session.Logs, l => l.Message.StartsWith("Login"));
         Assert.Equal("Stopped", Session.Logs.Last().Message);
     }
 

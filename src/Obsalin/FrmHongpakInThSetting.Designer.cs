@@ -60,6 +60,7 @@ namespace Obsalin
             foreach (var _box in new[] { FilterUrls, FilterPhoneInitial })
             {
                 _box.Multiline = true;
+                _box.AcceptsReturn = true;
                 _box.Height = 80;
                 _box.ScrollBars = ScrollBars.Vertical;
             }

@@ -53,15 +53,20 @@ public class SettingsTests
     }
 
     [Fact]
-    public void BadNumberIsReportedThroughDebug()
+    public void BadNumberSavesNothingAndKeepsTheDialogOpen()
     {
         var _form = Open();
         var _out = new StringWriter();
         Console.SetOut(_out);
+        Find<TextBox>(_form, "Username").Text = "demo";
+        Find<TextBox>(_form, "IntervalListMin").Text = "5";
         Find<TextBox>(_form, "IntervalDetailMax").Text = "x";
         Ok(_form);
         Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         Assert.Contains("[Setting] 3 | ", _out.ToString());
+        Assert.Equal("", Session.Cfg.Username);
+        Assert.Equal(new AppSettings().IntervalListMin, Session.Cfg.IntervalListMin);
+        Assert.Equal(DialogResult.None, _form.DialogResult);
     }
 
     [Fact]

@@ -101,6 +101,8 @@ namespace Obsalin
                 if (IntervalDetailMax.Text == "0") IntervalDetailMax.Text = "1";
                 if (StringHelper.Right(FilterUrls.Text, 1) == "\n") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
                 _step = 3;
+                // convert every interval before anything is stored, so a bad number saves nothing
+                foreach (var _box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(_box.Text);
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -111,11 +113,13 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception _error)
             {
                 App.Debug(String.Format("{0} | {1}", _step, _error.Message), "Setting");
+                // keep the dialog open: the settings were not saved
+                DialogResult = System.Windows.Forms.DialogResult.None;
             }
         }
         void FilterPhoneInitial_TextChanged(object sender, EventArgs e)

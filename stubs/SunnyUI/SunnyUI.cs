@@ -13,7 +13,7 @@ namespace Sunny.UI
 
     public class UIEditForm : Form
     {
-        protected UISymbolButton btnOK = new UISymbolButton { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+        protected UISymbolButton btnOK = new OkButton { Text = "OK", Dock = DockStyle.Right };
         protected UISymbolButton btnCancel = new UISymbolButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
 
         public UIEditForm()
@@ -24,6 +24,21 @@ namespace Sunny.UI
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             StartPosition = FormStartPosition.CenterParent;
+        }
+
+        // As in .NET, OK sets the result before its handlers and closes the dialog only after them, so a
+        // handler can set None to keep it open; Mono would close it as soon as the result is set.
+        public new DialogResult DialogResult { get; set; }
+
+        class OkButton : UISymbolButton
+        {
+            protected override void OnClick(System.EventArgs e)
+            {
+                var _form = (UIEditForm)FindForm();
+                _form.DialogResult = DialogResult.OK;
+                base.OnClick(e);
+                if (_form.DialogResult == DialogResult.OK) ((Form)_form).DialogResult = DialogResult.OK;
+            }
         }
     }
 }

@@ -200,7 +200,7 @@ namespace Obsalin
             }
             catch (Exception _error)
             {
-                App.Debug("" + _error.Message, "logs");
+                App.Debug(_error.Message, "logs");
             }
             FilterPhoneInitialInfo.Text = _info + " => " + BaseConfig<CT>.Current.PhoneInitial;
         }

@@ -56,7 +56,7 @@ public class PluginTests : IDisposable, IClassFixture<SiteProcess>
         return _port;
     }
 
-    static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
+    public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
 
     void Pump(Func<bool> until)
     {

@@ -10,8 +10,6 @@ public class SettingsTests
 {
     readonly AppSession Session = new AppSession("ACC", "7", new AppSettings());
 
-    static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
-
     FrmHongpakInThSetting Open()
     {
         var _form = new FrmHongpakInThSetting(Session);
@@ -35,15 +33,15 @@ public class SettingsTests
             _timer.Stop();
             var _dialog = Application.OpenForms.OfType<FrmHongpakInThSetting>().Last();
             _title = _dialog.Text;
-            _shown = Find<TextBox>(_dialog, "Username").Text + "/" + Find<TextBox>(_dialog, "Password").Text;
-            Find<TextBox>(_dialog, "Password").Text = "new";
-            Find<TextBox>(_dialog, "IntervalListMin").Text = "0";
-            Find<TextBox>(_dialog, "FilterUrls").Text = "room/9\n";
+            _shown = PluginTests.Find<TextBox>(_dialog, "Username").Text + "/" + PluginTests.Find<TextBox>(_dialog, "Password").Text;
+            PluginTests.Find<TextBox>(_dialog, "Password").Text = "new";
+            PluginTests.Find<TextBox>(_dialog, "IntervalListMin").Text = "0";
+            PluginTests.Find<TextBox>(_dialog, "FilterUrls").Text = "room/9\n";
             Ok(_dialog);
         };
         _timer.Start();
         _plugin.PluginForm().Show();
-        Find<Button>(_plugin.FrmPlugin, "BtnOptions").PerformClick();
+        PluginTests.Find<Button>(_plugin.FrmPlugin, "BtnOptions").PerformClick();
         Assert.Equal("demo/secret", _shown);
         Assert.Equal(BaseConfig<CT>.Current.Options, _title);
         Assert.NotEqual("new", _cfg.Password);
@@ -58,9 +56,9 @@ public class SettingsTests
         var _form = Open();
         var _out = new StringWriter();
         Console.SetOut(_out);
-        Find<TextBox>(_form, "Username").Text = "demo";
-        Find<TextBox>(_form, "IntervalListMin").Text = "5";
-        Find<TextBox>(_form, "IntervalDetailMax").Text = "x";
+        PluginTests.Find<TextBox>(_form, "Username").Text = "demo";
+        PluginTests.Find<TextBox>(_form, "IntervalListMin").Text = "5";
+        PluginTests.Find<TextBox>(_form, "IntervalDetailMax").Text = "x";
         Ok(_form);
         Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         Assert.Contains("[Setting] 3 | ", _out.ToString());
@@ -76,7 +74,7 @@ public class SettingsTests
         Session.Cfg.IntervalDetailMax = 9;
         Session.Cfg.PhoneFormat = "International (+66)";
         var _form = Open();
-        Find<Button>(_form, "BtnReset").PerformClick();
+        PluginTests.Find<Button>(_form, "BtnReset").PerformClick();
         Ok(_form);
         var _default = new AppSettings();
         Assert.Equal("", Session.Cfg.Username);
@@ -88,10 +86,10 @@ public class SettingsTests
     public void PhoneInitialPreviewFollowsTheInputs()
     {
         var _form = Open();
-        var _info = Find<Label>(_form, "FilterPhoneInitialInfo");
-        Find<TextBox>(_form, "FilterPhoneInitial").Text = "8\n9";
+        var _info = PluginTests.Find<Label>(_form, "FilterPhoneInitialInfo");
+        PluginTests.Find<TextBox>(_form, "FilterPhoneInitial").Text = "8\n9";
         Assert.StartsWith("08),09) => ", _info.Text);
-        Find<ComboBox>(_form, "PhoneFormat").SelectedIndex = 1;
+        PluginTests.Find<ComboBox>(_form, "PhoneFormat").SelectedIndex = 1;
         Assert.StartsWith("+668),+669) => ", _info.Text);
         Assert.Equal("8\n9", Session.Cfg.FilterPhoneInitial);
     }
